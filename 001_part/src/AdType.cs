@@ -1,0 +1,8 @@
+/// <summary>
+/// 广告位
+/// </summary>
+public enum AdType
+{
+    ActionPoint,
+    Farm
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 做菜模式
+/// </summary>
+public enum CookingMode
+{
+    普通
+}

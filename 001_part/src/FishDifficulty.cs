@@ -1,0 +1,10 @@
+/// <summary>
+/// 鱼的难度
+/// </summary>
+public enum FishDifficulty
+{
+    Easy,
+    Nomal,
+    Hard,
+    VeryHard
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 存档点
+/// </summary>
+public enum SaverPoint
+{
+    AfterClass
+}

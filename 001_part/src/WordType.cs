@@ -1,0 +1,7 @@
+/// <summary>
+/// 对话类型
+/// </summary>
+public enum WordType
+{
+    Myword
+}
