@@ -100,12 +100,17 @@ namespace UnityEngine
             Scene.Invokes.Add(new Scene.Invocation { target = this, method = methodName, due = Time.time + time });
         }
 
+        private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+
         internal void Message(string message)
         {
-            MethodInfo m = null;
-            for (Type t = GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+            if (!messages.TryGetValue((GetType(), message), out MethodInfo m))
             {
-                m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                for (Type t = GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                }
+                messages[(GetType(), message)] = m;
             }
             if (m != null) m.Invoke(this, null);
         }

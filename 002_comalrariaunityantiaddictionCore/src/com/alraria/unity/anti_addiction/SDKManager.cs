@@ -107,6 +107,7 @@ namespace com.alraria.unity.anti_addiction
         public void StopCountdown()
         {
             running = false;
+            PlayerPrefs.Save();
         }
 
         public void InitYouthModel()
@@ -142,7 +143,7 @@ namespace com.alraria.unity.anti_addiction
         private void Warn(float played)
         {
             lastWarn = played;
-            int minutesLeft = (int)((PlayTime * 3600 - played) / 60);
+            int minutesLeft = (int)Math.Ceiling((PlayTime * 3600 - played) / 60);
             YouthModelFloat.GetInstance().ShowWarn(minutesLeft / 60 + "小时" + minutesLeft % 60 + "分钟");
             PlayerPrefs.Save();
         }
