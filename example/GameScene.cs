@@ -53,21 +53,25 @@ namespace Example
                 canteen.ShowCanteenDisplay(CookingMode.普通);
             });
 
-            dialogue.DialogueBox = Obj("DialogueBox", canvas, false);
-            dialogue.SpeakerText = Txt("Speaker", dialogue.DialogueBox);
-            dialogue.ContentText = Txt("DialogueContent", dialogue.DialogueBox);
-            Btn("继续", dialogue.DialogueBox, dialogue.Continue);
+            dialogue.DialogueBox = Pages("DialogueBox", "DialogueContent", "继续", canvas);
+            dialogue.SpeakerText = Txt("Speaker", dialogue.DialogueBox.gameObject);
             dialogue.CenterOptionButtons = new List<Button> { LabelledBtn("CenterOption1", canvas), LabelledBtn("CenterOption2", canvas) };
 
-            panels.InductionPanel = Obj("InductionPanel", canvas, false);
-            panels.InductionText = Txt("InductionText", panels.InductionPanel);
-            Btn("继续引导", panels.InductionPanel, panels.ContinueInduction);
+            panels.InductionPanel = Pages("InductionPanel", "InductionText", "继续引导", canvas);
             panels.GlobalMessageText = Txt("GlobalMessage", canvas, "", false);
             panels.SelectGoodPanel = Obj("SelectGoodPanel", canvas, false);
             panels.SelectGoodTitle = Txt("SelectGoodTitle", panels.SelectGoodPanel);
             panels.SelectGoodButtons = new List<Button>();
             for (int i = 1; i <= 4; i++) panels.SelectGoodButtons.Add(LabelledBtn("Good" + i, panels.SelectGoodPanel));
             Btn("取消选择物品", panels.SelectGoodPanel, panels.CancelSelectGood);
+        }
+
+        private static PagingText Pages(string name, string textName, string continueName, GameObject canvas)
+        {
+            PagingText paging = Add<PagingText>(name, canvas, false);
+            paging.ContentText = Txt(textName, paging.gameObject);
+            Btn(continueName, paging.gameObject, paging.Continue);
+            return paging;
         }
 
         private static ArrangeReviewPanel BuildArrangeReview(GameObject canvas)

@@ -4,19 +4,15 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 对话框：文字按“；”分页，每次点击显示下一页，最后一页之后关闭并执行回调
+/// 对话框、对话后的奖励显示和居中选项
 /// </summary>
 public class DialogeManeger : MonoBehaviour
 {
     public static DialogeManeger Instance;
-    public GameObject DialogueBox;
+    public PagingText DialogueBox;
     public Text SpeakerText;
-    public Text ContentText;
     public List<Button> CenterOptionButtons;
 
-    private string[] pages;
-    private int pageIndex;
-    private Action onEnd;
     private readonly List<string> rewards = new List<string>();
 
     private void Awake()
@@ -26,29 +22,8 @@ public class DialogeManeger : MonoBehaviour
 
     public void ShowDialogue(WordType wordType, string text, string speaker, Action onEnd = null)
     {
-        pages = text.Split('；');
-        pageIndex = 0;
-        this.onEnd = onEnd;
         SpeakerText.text = speaker;
-        ContentText.text = pages[0];
-        DialogueBox.SetActive(true);
-    }
-
-    /// <summary>
-    /// 点击对话框继续
-    /// </summary>
-    public void Continue()
-    {
-        pageIndex++;
-        if (pageIndex < pages.Length)
-        {
-            ContentText.text = pages[pageIndex];
-            return;
-        }
-        DialogueBox.SetActive(false);
-        Action end = onEnd;
-        onEnd = null;
-        end?.Invoke();
+        DialogueBox.Show(text, onEnd);
     }
 
     /// <summary>

@@ -11,8 +11,7 @@ public class UIPanelManager : MonoBehaviour
 {
     public static UIPanelManager Instantce;
     public const int 课外活动体力消耗 = 15;
-    public GameObject InductionPanel;
-    public Text InductionText;
+    public PagingText InductionPanel;
     public Text GlobalMessageText;
     public GameObject SelectGoodPanel;
     public Text SelectGoodTitle;
@@ -20,9 +19,6 @@ public class UIPanelManager : MonoBehaviour
     public BlackCover blackCover;
     public FarmPanel farmPanel;
 
-    private string[] inductionPages;
-    private int inductionIndex;
-    private Action onInductionEnd;
     private Action onSelectCancel;
 
     private void Awake()
@@ -35,25 +31,7 @@ public class UIPanelManager : MonoBehaviour
     /// </summary>
     public void ShowInductionPanel(string text, Action onEnd)
     {
-        inductionPages = text.Split('；');
-        inductionIndex = 0;
-        onInductionEnd = onEnd;
-        InductionText.text = inductionPages[0];
-        InductionPanel.SetActive(true);
-    }
-
-    public void ContinueInduction()
-    {
-        inductionIndex++;
-        if (inductionIndex < inductionPages.Length)
-        {
-            InductionText.text = inductionPages[inductionIndex];
-            return;
-        }
-        InductionPanel.SetActive(false);
-        Action end = onInductionEnd;
-        onInductionEnd = null;
-        end?.Invoke();
+        InductionPanel.Show(text, onEnd);
     }
 
     public void ShowGlobalMessage(string message)
