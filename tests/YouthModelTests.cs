@@ -6,7 +6,7 @@ namespace Tests
 {
     public class YouthModelTests
     {
-        // Night hours that never include the present, so that these tests do not depend on the clock.
+        // Night hours that never include the present, for the tests that reinitialise youth mode after a password.
         private static void Daytime(SDKManager sdk)
         {
             sdk.NightStartTime = 0;
@@ -15,7 +15,7 @@ namespace Tests
 
         private static TestHost WithPassword(string password, System.Action<SDKManager> configure = null)
         {
-            return new TestHost(configure ?? Daytime).Run("click YouthModelDefaultBtn", "type YouthModelInput " + password,
+            return new TestHost(configure).Run("click YouthModelDefaultBtn", "type YouthModelInput " + password,
                 "click YouthModelDefaultBtn", "type YouthModelInput " + password, "click YouthModelDefaultBtn");
         }
 
@@ -37,7 +37,7 @@ namespace Tests
         [Fact]
         public void SettingAPasswordNeedsTheSameEntryTwice()
         {
-            TestHost h = new TestHost(Daytime).Run("click YouthModelDefaultBtn", "type YouthModelInput 1234", "click YouthModelDefaultBtn");
+            TestHost h = new TestHost().Run("click YouthModelDefaultBtn", "type YouthModelInput 1234", "click YouthModelDefaultBtn");
             Assert.Equal("确认密码", h.Text("YouthModelTitle"));
             h.Run("type YouthModelInput 9999", "click YouthModelDefaultBtn");
             Assert.Equal("与第一次输入密码不一致", h.Text("Toast"));
@@ -111,7 +111,7 @@ namespace Tests
         [Fact]
         public void TheNightLockHoldsAtStartWithAStoredPassword()
         {
-            TestHost day = WithPassword("1234");
+            TestHost day = WithPassword("1234", Daytime);
             TestHost night = new TestHost(sdk => { sdk.NightStartTime = 0; sdk.NightEndTime = 24; }, day.SavePath);
             Assert.Contains("晚上0时至次日早24时", night.Text("YouthModelContent"));
             night.Run("click YouthModelDefaultBtn");
