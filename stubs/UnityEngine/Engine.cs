@@ -31,7 +31,6 @@ namespace UnityEngine
     {
         private static System.Random random = new System.Random();
 
-        public static void InitState(int seed) { random = new System.Random(seed); }
         public static int Range(int min, int max) { return random.Next(min, max); }
         public static float value { get { return (float)random.NextDouble(); } }
     }

@@ -7,15 +7,14 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
             System.Console.WriteLine("♪ " + (clip == null ? "(no clip)" : clip.name) + " volume " + volume);
         }
 
-        public void Stop() { isPlaying = false; }
+        // Nothing plays for real, so there is nothing to stop.
+        public void Stop() { }
     }
 
     public class Animator : Behaviour
