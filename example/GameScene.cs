@@ -247,7 +247,7 @@ namespace Example
             cover.ActivityText = Txt("ActivityText", go);
             cover.TipsText = Txt("TipsText", go, "……");
             cover.OnlyShowText = Anim("OnlyShowText", go).gameObject;
-            Txt("OnlyShowTextContent", cover.OnlyShowText);
+            cover.OnlyShowText.AddComponent<Text>();
             cover.AboveCover = Obj("AboveCover", go).transform;
             return cover;
         }

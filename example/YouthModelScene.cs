@@ -21,6 +21,7 @@ namespace Example
 
             GameObject intro = Page<YouthModel>(pages, "YouthModelContent");
             Btn("YouthModelDefaultBtn", intro, () => pages.OpenPanelByName("SettingPassword"));
+            Btn("YouthModelCloseBtn", intro, pages.CloseAllPanels);
 
             GameObject open = Page<YouthModelOpen>(pages, "YouthModelContent");
             Btn("YouthModelBackBtn", open, null);

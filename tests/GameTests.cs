@@ -8,7 +8,7 @@ namespace Tests
     {
         private static Seed Cabbage { get { return (Seed)InventoryManager.Instance.GetGood("白菜种子"); } }
         private static int Amount(string good) { return InventoryManager.Instance.GetInventory(good)?.Amout ?? 0; }
-        private static int Farming { get { return Player.Instance.PropertyExperience[PlayerPropertyType.农]; } }
+        private static int Farming { get { return Player.Instance.PropertyExperience[(int)PlayerPropertyType.农]; } }
 
         [Fact]
         public void StaminaAdGivesFiftyActionPoints()
@@ -160,7 +160,7 @@ namespace Tests
             Assert.Equal("3/3", h.Text("GoodConsumNum"));
             h.Run("click 确认学生", "wait 2");
             Assert.Equal((0, 85), (Amount("作业本"), Player.Instance.ActionPoint));
-            Assert.Equal("放学后，认真地给同学们补了一堂课。", h.Text("OnlyShowTextContent"));
+            Assert.Equal("放学后，认真地给同学们补了一堂课。", h.Text("OnlyShowText"));
             h.Run("wait 5");
             Assert.Equal((25, 15), (GameManager.Instance.StudentList[2].知识, GameManager.Instance.StudentList[3].知识));
             Assert.Equal(2, GameManager.Instance.Timer.Day);
@@ -211,8 +211,10 @@ namespace Tests
             Assert.Equal("新学年到了，学校送来了这一年的教学用品。", second.Text("DialogueContent"));
             second.Advance();
             Assert.Equal(6, Amount("作业本"));
-            new TestHost(null, first.SavePath).Run("click 继续");
+            TestHost third = new TestHost(null, first.SavePath).Run("click 继续");
             Assert.Equal(6, Amount("作业本"));
+            third.Advance().Run("click 去菜地", "click 播种", "click 继续", "wait 0.5", "click Good1", "click Plot1", "click 结束作业", "wait 1", "click 继续");
+            Assert.Equal("获得：农经验+2", third.Text("DialogueContent"));
         }
 
         [Fact]

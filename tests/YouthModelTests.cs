@@ -35,6 +35,14 @@ namespace Tests
         }
 
         [Fact]
+        public void TheIntroPageClosesWithYouthModeOff()
+        {
+            TestHost h = new TestHost().Run("click YouthModelCloseBtn");
+            Assert.False(h.Live("YouthModel"));
+            Assert.True(h.Host.Sdk.VerifyPassword(""));
+        }
+
+        [Fact]
         public void SettingAPasswordNeedsTheSameEntryTwice()
         {
             TestHost h = new TestHost().Run("click YouthModelDefaultBtn", "type YouthModelInput 1234", "click YouthModelDefaultBtn");

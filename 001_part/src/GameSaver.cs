@@ -9,7 +9,7 @@ public class GameSaver
     public GameTimer Timer;
     public int ActionPoint;
     public BuffValue buffValue;
-    public Dictionary<PlayerPropertyType, int> PropertyExperience;
+    public int[] PropertyExperience;
     public List<Inventory> Inventory;
     public List<StudentInfo> StudentList;
     public List<FarmVegetableSaver> FarmVegetables = new List<FarmVegetableSaver>();

@@ -8,6 +8,7 @@ public class InventoryManager : MonoBehaviour
 {
     public static InventoryManager Instance;
 
+    [System.NonSerialized]
     public List<Good> GoodList = new List<Good>
     {
         new Good("作业本"),

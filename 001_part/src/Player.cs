@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -11,7 +10,10 @@ public class Player : MonoBehaviour
     public int MaxActionPoint = 100;
     public int ActionPoint = 100;
     public BuffValue buffValue = new BuffValue();
-    public Dictionary<PlayerPropertyType, int> PropertyExperience = new Dictionary<PlayerPropertyType, int>();
+    /// <summary>
+    /// 各属性的经验，按 PlayerPropertyType 的值存放，JsonUtility 才能存档
+    /// </summary>
+    public int[] PropertyExperience = new int[System.Enum.GetValues(typeof(PlayerPropertyType)).Length];
 
     private void Awake()
     {
@@ -42,13 +44,12 @@ public class Player : MonoBehaviour
     /// </summary>
     public void GainPlayerPropertyExperience(PlayerPropertyType type, int value, bool isShow)
     {
-        PropertyExperience.TryGetValue(type, out int experience);
-        PropertyExperience[type] = experience + value;
+        PropertyExperience[(int)type] += value;
         if (isShow)
         {
             DialogeManeger.Instance.AddReward(type + "经验+" + value);
         }
-        if (type == PlayerPropertyType.农 && PropertyExperience[type] >= 施肥所需农经验 && !buffValue.开启功能记录.Contains("施肥"))
+        if (type == PlayerPropertyType.农 && PropertyExperience[(int)type] >= 施肥所需农经验 && !buffValue.开启功能记录.Contains("施肥"))
         {
             buffValue.开启功能记录.Add("施肥");
         }

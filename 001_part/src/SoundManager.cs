@@ -17,9 +17,8 @@ public class SoundManager : MonoBehaviour
 
     public void PlaySound(string soundName, float volume = 1f)
     {
-        EffectSource.clip = Resources.Load<AudioClip>("Sounds/" + soundName);
-        EffectSource.volume = volume;
-        EffectSource.Play();
+        // PlayOneShot 不打断正在播放的音效
+        EffectSource.PlayOneShot(Resources.Load<AudioClip>("Sounds/" + soundName), volume);
     }
 
     public void PlayComfirmSound()

@@ -53,6 +53,8 @@ public class UIPanelManager : MonoBehaviour
     {
         onSelectCancel = onCancel;
         SelectGoodTitle.text = title;
+        // 先显示面板，按钮上的文字才找得到
+        SelectGoodPanel.SetActive(true);
         for (int i = 0; i < SelectGoodButtons.Count; i++)
         {
             Button button = SelectGoodButtons[i];
@@ -70,7 +72,6 @@ public class UIPanelManager : MonoBehaviour
                 onSelect(inventory);
             });
         }
-        SelectGoodPanel.SetActive(true);
     }
 
     public void CancelSelectGood()

@@ -46,6 +46,11 @@ namespace UnityEngine
     {
     }
 
+    [System.AttributeUsage(System.AttributeTargets.Field)]
+    public class SerializeField : System.Attribute
+    {
+    }
+
     public struct Vector2
     {
         public float x;

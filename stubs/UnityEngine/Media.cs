@@ -8,9 +8,11 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
 
-        public void Play()
+        public void Play() { PlayOneShot(clip, 1); }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
         {
-            System.Console.WriteLine("♪ " + (clip == null ? "(no clip)" : clip.name) + " volume " + volume);
+            System.Console.WriteLine("♪ " + (clip == null ? "(no clip)" : clip.name) + " volume " + volume * volumeScale);
         }
 
         // Nothing plays for real, so there is nothing to stop.

@@ -183,25 +183,27 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>()
         {
-            T[] all = GetComponentsInChildren<T>(true);
+            T[] all = GetComponentsInChildren<T>(false);
             return all.Length > 0 ? all[0] : default(T);
         }
 
+        // As in Unity, the object itself is always searched, its children only when they are active in the
+        // hierarchy unless includeInactive.
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> found = new List<T>();
-            Collect(found, includeInactive);
+            Collect(found, includeInactive, true);
             return found.ToArray();
         }
 
-        private void Collect<T>(List<T> found, bool includeInactive)
+        private void Collect<T>(List<T> found, bool includeInactive, bool self)
         {
-            if (!includeInactive && !active) return;
+            if (!self && !includeInactive && !activeInHierarchy) return;
             foreach (Component c in components)
             {
                 if (c is T t) found.Add(t);
             }
-            foreach (Transform child in transform.children) child.gameObject.Collect(found, includeInactive);
+            foreach (Transform child in transform.children) child.gameObject.Collect(found, includeInactive, false);
         }
 
         internal T FindLive<T>() where T : Object

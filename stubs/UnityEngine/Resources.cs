@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine: assets loaded from Resources/ beside the program, PlayerPrefs kept in a JSON file,
 // and JsonUtility handing on to System.Text.Json.
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.Encodings.Web;
 using System.Text.Json;
@@ -60,7 +62,7 @@ namespace UnityEngine
 
     public static class JsonUtility
     {
-        // Like Unity's, it fills fields and runs no constructor.
+        // Like Unity's, it fills public fields only (no properties, no Dictionary) and runs no constructor.
         private static readonly JsonSerializerOptions options = new JsonSerializerOptions
         {
             IncludeFields = true,
@@ -71,7 +73,13 @@ namespace UnityEngine
                 {
                     info =>
                     {
-                        if (info.Kind == JsonTypeInfoKind.Object && info.Type.GetConstructor(System.Type.EmptyTypes) == null)
+                        if (info.Kind != JsonTypeInfoKind.Object) return;
+                        for (int i = info.Properties.Count - 1; i >= 0; i--)
+                        {
+                            JsonPropertyInfo p = info.Properties[i];
+                            if (!(p.AttributeProvider is FieldInfo) || typeof(IDictionary).IsAssignableFrom(p.PropertyType)) info.Properties.RemoveAt(i);
+                        }
+                        if (info.Type.GetConstructor(System.Type.EmptyTypes) == null)
                         {
                             System.Type type = info.Type;
                             info.CreateObject = () => RuntimeHelpers.GetUninitializedObject(type);

@@ -26,6 +26,7 @@ namespace com.alraria.unity.anti_addiction
         /// <summary>Receives the number of each Code posted.</summary>
         public Action<int> OnMessage;
 
+        [SerializeField]
         internal YouthModelPages pages;
 
         private bool running;
