@@ -60,9 +60,11 @@ namespace Tests
         {
             TestHost h = new TestHost().Run("click 去菜地", "click 播种", "click 继续", "wait 0.5");
             Assert.Equal("白菜种子×5", h.Text("Good1Text"));
-            h.Run("click Good1", "click Plot1", "click Plot2");
+            InventoryManager.Instance.GetInventory("白菜种子").Amout = 2;
+            h.Run("click Good1", "click Plot1", "click Plot2", "click Plot3");
             Assert.Equal("点击空位种植，体力消耗3点", h.Text("OperateContent"));
-            Assert.Equal((94, 3, "×3"), (Player.Instance.ActionPoint, Amount("白菜种子"), h.Text("OperateGoodAmount")));
+            Assert.Equal("种子用完了!", h.Text("GlobalMessage"));
+            Assert.Equal((94, 0, "×0"), (Player.Instance.ActionPoint, Amount("白菜种子"), h.Text("OperateGoodAmount")));
             Assert.Equal(2, FarmManager.Instance.farmVegetables.Count);
             Assert.True(h.Live("SeedingAni"));
             h.Run("click 结束作业", "wait 1", "click 继续");
@@ -127,10 +129,12 @@ namespace Tests
         {
             TestHost h = new TestHost().Run("click 小测验");
             Assert.Equal("还没选择试卷呢，要先选试卷，才能安排测验。", h.Text("DialogueContent"));
-            InventoryManager.Instance.GetInventory("试卷").Amout = 2;
             h.Run("click 继续", "click 选择试卷", "click Good1", "click 小测验", "click ReviewOption3");
+            InventoryManager.Instance.GetInventory("试卷").Amout = 2;
+            h.Run("click 小测验", "click ReviewOption3", "click 确认安排");
             Assert.Equal(0.5f, h.Host.Find("ReviewOption3").GetComponent<CanvasGroup>().alpha);
-            h.Run("click ReviewOption2", "click 确认安排");
+            Assert.Equal("还没选择今天要测试多少份试卷呢。", h.Text("DialogueContent"));
+            h.Run("click 继续", "click ReviewOption2", "click 确认安排");
             Assert.Equal((70, 0), (Player.Instance.ActionPoint, Amount("试卷")));
             Assert.True(h.Live("SmallExam"));
             h.Run("wait 3");

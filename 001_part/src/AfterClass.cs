@@ -124,13 +124,13 @@ public class AfterClass : MonoBehaviour
             element.SetClickAction(delegate ()
             {
                 SoundManager.Instance.PlayComfirmSound();
-                element.ActiveThis();
                 // Talking allows one student: each click clears the others and keeps only the
                 // clicked one.
                 foreach (var item in CurrentSelectStudent)
                 {
                     item.CancleThis();
                 }
+                element.ActiveThis();
                 CurrentSelectStudent.Clear();
                 CurrentSelectStudent.Add(element);
             });

@@ -54,7 +54,7 @@ public class ArrangmentBox : MonoBehaviour
                     CurrentActionComsum = 25;
                 });
                 // Options beyond the papers owned are shown disabled; their click still highlights
-                // but leaves ReviewCourseNo and cost unchanged.
+                // but clears ReviewCourseNo, so the quiz cannot be confirmed with it.
                 if (CurrentSelectPaper.Amout >= 2)
                 {
                     this.reviewOption2.SetReviewOption("测验两份试卷", 30, true, delegate ()
@@ -68,6 +68,7 @@ public class ArrangmentBox : MonoBehaviour
                     this.reviewOption2.SetReviewOption("测验两份试卷", 30, false, delegate ()
                     {
                         SelectReviewOption(reviewOption2);
+                        ReviewCourseNo = 0;
                     });
                 if (CurrentSelectPaper.Amout >= 3)
                 {
@@ -82,6 +83,7 @@ public class ArrangmentBox : MonoBehaviour
                     this.reviewOption3.SetReviewOption("测验三份试卷", 35, false, delegate ()
                     {
                         SelectReviewOption(reviewOption3);
+                        ReviewCourseNo = 0;
                     });
                 break;
             default:
@@ -103,8 +105,8 @@ public class ArrangmentBox : MonoBehaviour
     {
         SoundManager.Instance.PlaySound("上课铃", 0.5f);
         SoundManager.Instance.PlayComfirmSound();
-        // A quiz cannot be confirmed until a paper count is picked; review needs no option.
-        if (CurrentSelectCouseType == SelectCourseType.小测验 && CurrentSelectReviewOption == null)
+        // A quiz cannot be confirmed until an enabled paper count is picked; review needs no option.
+        if (CurrentSelectCouseType == SelectCourseType.小测验 && (CurrentSelectReviewOption == null || ReviewCourseNo == 0))
         {
             string word = "还没选择今天要测试多少份试卷呢。";
             DialogeManeger.Instance.ShowDialogue(WordType.Myword, word, "我", null);

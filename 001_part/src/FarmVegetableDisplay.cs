@@ -153,8 +153,8 @@ public class FarmVegetableDisplay : MonoBehaviour, IPointerClickHandler
     {
         if (IsSelectVegetable)
         {
-            // The count goes up only when DoOperation reports success, and that happens as soon as
-            // stamina is paid.
+            // The count goes up only when DoOperation reports success: stamina paid and the action
+            // done. A clearing waits for its confirmation and is not counted.
             if (IsActive && DoOperation())
             {
                 farmPanel.IsOperated = true;
@@ -216,8 +216,7 @@ public class FarmVegetableDisplay : MonoBehaviour, IPointerClickHandler
             }
             return false;
         }
-        // Stamina is taken before the item check, and the action still returns true even if no
-        // seed or fertiliser is left.
+        // Stamina is taken before the item check and given back if no seed or fertiliser is left.
         if (Player.Instance.TryConsumAction(3))
         {
             switch (CurrentOperation)
@@ -234,6 +233,8 @@ public class FarmVegetableDisplay : MonoBehaviour, IPointerClickHandler
                     else
                     {
                         UIPanelManager.Instantce.ShowGlobalMessage("种子用完了!");
+                        Player.Instance.ActionPointRecover(3);
+                        return false;
                     }
                     break;
                 case FarmOperationType.施肥:
@@ -248,6 +249,8 @@ public class FarmVegetableDisplay : MonoBehaviour, IPointerClickHandler
                     else
                     {
                         UIPanelManager.Instantce.ShowGlobalMessage("肥料用完了!");
+                        Player.Instance.ActionPointRecover(3);
+                        return false;
                     }
                     break;
                 case FarmOperationType.浇水:
@@ -256,10 +259,11 @@ public class FarmVegetableDisplay : MonoBehaviour, IPointerClickHandler
                     ShowOperationAni();
                     break;
                 case FarmOperationType.铲除:
-                    // Clearing happens only when the player confirms, but the stamina has already
-                    // been spent by then.
-                    farmPanel.ShowComfirmPanel(() => { WipeOutThisVegetable(); });
-                    break;
+                    // Clearing happens only when the player confirms, so its stamina is given back
+                    // here and taken on confirm.
+                    Player.Instance.ActionPointRecover(3);
+                    farmPanel.ShowComfirmPanel(() => { if (Player.Instance.TryConsumAction(3)) { WipeOutThisVegetable(); } });
+                    return false;
                 case FarmOperationType.收获:
                     int vegetableNum = CurrentVegetable.HavestThis();
                     GameObject havestAni = Instantiate(HavestAniPrefabs, AnimationPos);
