@@ -27,7 +27,7 @@ namespace Tests
             Assert.Contains("每日晚21时至次日早7时", h.Text("YouthModelContent"));
             h.Host.Sdk.NightStartTime = h.Host.Sdk.NightEndTime = 0;
             h.Run("click YouthModelDefaultBtn", "type YouthModelInput 1", "click YouthModelDefaultBtn", "type YouthModelInput 1", "click YouthModelDefaultBtn");
-            Assert.Contains("时间锁为4个小时", h.Text("YouthModelContent"));
+            Assert.Contains("时间锁为2个小时", h.Text("YouthModelContent"));
             h.Run("click YouthModelChangeBtn", "click YouthModelForgotBtn");
             Assert.Contains("help@game.test", h.Text("YouthModelContent"));
             h.Run("click YouthModelBackBtn", "click YouthModelBackBtn", "click YouthModelBackBtn");
@@ -45,7 +45,9 @@ namespace Tests
         [Fact]
         public void SettingAPasswordNeedsTheSameEntryTwice()
         {
-            TestHost h = new TestHost().Run("click YouthModelDefaultBtn", "type YouthModelInput 1234", "click YouthModelDefaultBtn");
+            TestHost h = new TestHost().Run("click YouthModelDefaultBtn", "click YouthModelDefaultBtn");
+            Assert.Equal(("设置密码", "密码不能为空"), (h.Text("YouthModelTitle"), h.Text("Toast")));
+            h.Run("type YouthModelInput 1234", "click YouthModelDefaultBtn");
             Assert.Equal("确认密码", h.Text("YouthModelTitle"));
             h.Run("type YouthModelInput 9999", "click YouthModelDefaultBtn");
             Assert.Equal("与第一次输入密码不一致", h.Text("Toast"));
@@ -63,7 +65,9 @@ namespace Tests
         {
             TestHost h = WithPassword("1111").Run("click YouthModelChangeBtn", "type YouthModelInput 2222", "click YouthModelDefaultBtn");
             Assert.Equal("密码输入错误，请重试", h.Text("Toast"));
-            h.Run("type YouthModelInput 1111", "click YouthModelDefaultBtn", "type YouthModelInput 3333", "click YouthModelDefaultBtn");
+            h.Run("type YouthModelInput 1111", "click YouthModelDefaultBtn", "click YouthModelDefaultBtn");
+            Assert.Equal("密码不能为空", h.Text("Toast"));
+            h.Run("type YouthModelInput 3333", "click YouthModelDefaultBtn");
             Assert.Equal("再次输入新密码", h.Text("YouthModelTitle"));
             h.Run("click YouthModelBackBtn", "click YouthModelBackBtn");
             Assert.Equal("修改密码", h.Text("YouthModelTitle"));

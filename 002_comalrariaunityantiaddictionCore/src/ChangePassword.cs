@@ -106,12 +106,17 @@ namespace com.alraria.unity.anti_addiction.Core.UI.Scripts
                     break;
                 case StateType.NEW:
                     // The first entry is kept only in memory; nothing is saved until the repeat
-                    // matches.
+                    // matches. An empty entry stands for youth mode off, so it is refused.
+                    if (input.text == "")
+                    {
+                        UIManager.GetInstance().ShowToast("密码不能为空");
+                        break;
+                    }
                     password = input.text;
                     State = StateType.AGAIN;
                     break;
                 default:
-                    // An empty first entry matched by an empty repeat is accepted and saved as is.
+                    // The first entry is never empty here: the NEW step refuses it.
                     if (password == input.text)
                     {
                         SDKManager.GetInstance().SavePassword(password);

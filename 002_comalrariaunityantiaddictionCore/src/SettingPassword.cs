@@ -70,6 +70,11 @@ namespace com.alraria.unity.anti_addiction.Core.UI.Scripts
                     UIManager.GetInstance().ShowToast("与第一次输入密码不一致");
                 }
             }
+            else if (input.text == "")
+            {
+                // An empty password stands for youth mode off, so it cannot be set.
+                UIManager.GetInstance().ShowToast("密码不能为空");
+            }
             else
             {
                 password = input.text;
