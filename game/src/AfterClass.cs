@@ -114,7 +114,7 @@ public class AfterClass : MonoBehaviour
         // over.
         CurrentSelectStudent.Clear();
         yield return StartCoroutine(Options.MoveOutFixDistance(MoveInDerection.从下, 0.3f, 250));
-        SelectStudentComfirm.GetComponent<SelectStudentComfirmBoard>().SetSelectStudentComfirmBoard("谈话", "通过和学生谈话，增进感情，解决学生遇到的一些实际问题。", 15, "请选择一名学生");
+        SelectStudentComfirm.GetComponent<SelectStudentComfirmBoard>().SetSelectStudentComfirmBoard("谈话", "通过和学生谈话，增进感情，解决学生遇到的一些实际问题。", UIPanelManager.课外活动体力消耗, "请选择一名学生");
         SelectStudentComfirm.GetComponent<SelectStudentComfirmBoard>().GoodConsumBox.SetActive(false);
         CurrentSelectActivity = AfterClassActivity.谈话;
         foreach (var element in StudentList)
@@ -156,7 +156,7 @@ public class AfterClass : MonoBehaviour
         {
             CurrentSelectStudent.Clear();
             yield return StartCoroutine(Options.MoveOutFixDistance(MoveInDerection.从下, 0.3f, 250));
-            SelectStudentComfirm.GetComponent<SelectStudentComfirmBoard>().SetSelectStudentComfirmBoard("补课", "补课能让同学们获取更多知识，但是需要消耗作业本。必须选择两名以上学生。", 15, "请选择至少2名学生");
+            SelectStudentComfirm.GetComponent<SelectStudentComfirmBoard>().SetSelectStudentComfirmBoard("补课", "补课能让同学们获取更多知识，但是需要消耗作业本。必须选择两名以上学生。", UIPanelManager.课外活动体力消耗, "请选择至少2名学生");
             SelectStudentComfirm.GetComponent<SelectStudentComfirmBoard>().ShowGoodConsumBox(InventoryManager.Instance.GetInventory("作业本"));
             CurrentSelectActivity = AfterClassActivity.补习;
             foreach (var element in StudentList)
