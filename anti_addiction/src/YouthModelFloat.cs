@@ -46,8 +46,7 @@ namespace com.alraria.unity.anti_addiction.Core.UI.Scripts
             // same place.
             if (!show && anchoredPosition.x != -170f)
             {
-                Vector2 position = new Vector2(-170f, anchoredPosition.y);
-                panel.GetComponent<RectTransform>().anchoredPosition = position;
+                rectTransform.anchoredPosition = new Vector2(-170f, anchoredPosition.y);
             }
         }
 

@@ -108,8 +108,7 @@ public class ArrangmentBox : MonoBehaviour
         // A quiz cannot be confirmed until an enabled paper count is picked; review needs no option.
         if (CurrentSelectCouseType == SelectCourseType.小测验 && (CurrentSelectReviewOption == null || ReviewCourseNo == 0))
         {
-            string word = "还没选择今天要测试多少份试卷呢。";
-            DialogeManeger.Instance.ShowDialogue(WordType.Myword, word, "我", null);
+            DialogeManeger.Instance.ShowDialogue(WordType.Myword, "还没选择今天要测试多少份试卷呢。", "我", null);
             return;
         }
         switch (CurrentSelectCouseType)

@@ -116,7 +116,7 @@ public class FarmPanel : MonoBehaviour
             List<Inventory> lists = InventoryManager.Instance.GetOneTypeInventory(ConsumableType.种子);
             // Cancelling the seed choice brings the tool buttons back and takes the plots out of
             // selection mode.
-            UIPanelManager.Instantce.ShowSelectOneTypeGoodPanel(lists, (Inventory Inventory) => { operatePanel.SetFarmOperatePanel(Inventory, "点击空位种植，体力消耗" + 3.ToString() + "点"); }
+            UIPanelManager.Instantce.ShowSelectOneTypeGoodPanel(lists, (Inventory Inventory) => { operatePanel.SetFarmOperatePanel(Inventory, "点击空位种植，体力消耗" + 3 + "点"); }
             , "选择种子",() => { ShowAllToolBtn(); SelectModeEnd(); });
         });
     }
@@ -175,7 +175,7 @@ public class FarmPanel : MonoBehaviour
                 IsOperated = false;
                 OperateCount = 0;
             }
-            operatePanel.SetFarmOperatePanel("点击成熟农作物以收获，体力消耗" + 3.ToString() + "点");
+            operatePanel.SetFarmOperatePanel("点击成熟农作物以收获，体力消耗" + 3 + "点");
         });
     }
     /// <summary>
@@ -197,7 +197,7 @@ public class FarmPanel : MonoBehaviour
                     OperateCount = 0;
                 }
                 List<Inventory> lists = InventoryManager.Instance.GetOneTypeInventory(ConsumableType.肥料);
-                UIPanelManager.Instantce.ShowSelectOneTypeGoodPanel(lists, (Inventory Inventory) => { operatePanel.SetFarmOperatePanel(Inventory, "点击作物进行施肥，体力消耗" + 3.ToString() + "点"); }
+                UIPanelManager.Instantce.ShowSelectOneTypeGoodPanel(lists, (Inventory Inventory) => { operatePanel.SetFarmOperatePanel(Inventory, "点击作物进行施肥，体力消耗" + 3 + "点"); }
                 , "选择肥料", () => { ShowAllToolBtn(); SelectModeEnd(); });
             });
         }
@@ -222,7 +222,7 @@ public class FarmPanel : MonoBehaviour
                 // the operation closes.
                 IsOperated = false;
             }
-            operatePanel.SetFarmOperatePanel("点击农作物以铲除，体力消耗" + 3.ToString() + "点");
+            operatePanel.SetFarmOperatePanel("点击农作物以铲除，体力消耗" + 3 + "点");
         });
     }
 
