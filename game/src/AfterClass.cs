@@ -38,11 +38,11 @@ public class AfterClass : MonoBehaviour
     public void SetAfterClass()
     {
         gameObject.SetActive(true);
-        int a = 0;
+        int index = 0;
         foreach (var student in GameManager.Instance.StudentList)
         {
-            StudentList[a].SetMorningStudentDisplay(student);
-            a++;
+            StudentList[index].SetMorningStudentDisplay(student);
+            index++;
         }
 
     }

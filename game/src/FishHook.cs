@@ -10,7 +10,7 @@ public class FishHook : MonoBehaviour
     public FishingPanel fishingPanel;
     public bool IsGetFish = false;
 
-    float x;
+    float SwingHalfWidth;
 
     /// <summary>
     /// The hook swings side to side until a catch starts, then moves only up and down.
@@ -39,16 +39,16 @@ public class FishHook : MonoBehaviour
         switch (fishDifficulty)
         {
             case FishDifficulty.Easy:
-                x = 0;
+                SwingHalfWidth = 0;
                 break;
             case FishDifficulty.Nomal:
-                x = 0;
+                SwingHalfWidth = 0;
                 break;
             case FishDifficulty.Hard:
-                x = 50;
+                SwingHalfWidth = 50;
                 break;
             case FishDifficulty.VeryHard:
-                x = 30;
+                SwingHalfWidth = 30;
                 break;
         }
     }
@@ -86,12 +86,13 @@ public class FishHook : MonoBehaviour
     }
     private void Moving()
     {
-        // Turns around at -x and +x, so it swings back and forth across the centre.
-        if (transform.localPosition.x < -x)
+        // Turns around at -SwingHalfWidth and +SwingHalfWidth, so it swings back and forth across the
+        // centre.
+        if (transform.localPosition.x < -SwingHalfWidth)
         {
             MoveLeft = false;
         }
-        if (transform.localPosition.x > x)
+        if (transform.localPosition.x > SwingHalfWidth)
         {
             MoveLeft = true;
         }
