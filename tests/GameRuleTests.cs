@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The rules that the game's jobs rest on, with the fewest objects they need.</summary>
+    /// <summary>The rules that the game's features rest on, with the fewest objects they need.</summary>
     public class GameRuleTests
     {
         private static T Make<T>() where T : Component, new()

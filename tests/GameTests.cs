@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>One test a job of the game, through the host's scene by clicks and frames.</summary>
+    /// <summary>The game's features, one test each, through the host's scene by clicks and frames.</summary>
     public class GameTests
     {
         private static Seed Cabbage { get { return (Seed)InventoryManager.Instance.GetGood("白菜种子"); } }
